@@ -8,7 +8,7 @@ namespace SampleGame
     /// Turns keyboard or first-gamepad input into the shared Global.m_controller state each time
     /// Execute is called.
     /// </summary>
-    public class InputManager
+    public partial class InputManager
     {
         /// <summary>
         /// Keyboard always wins: the gamepad is read only when no keyboard bit ended up set this

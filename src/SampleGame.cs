@@ -1,10 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 namespace SampleGame
 {
@@ -73,25 +71,18 @@ namespace SampleGame
 				}
 
 				/// <summary>
-				/// LoadGraphicsContent
+				/// LoadContent
 				/// </summary>
-				/// <param name="loadAllContent"></param>
-				protected override void LoadGraphicsContent( bool loadAllContent )
+				protected override void LoadContent()
 				{
 				}
 
 				/// <summary>
-				/// UnloadGraphicContent
+				/// UnloadContent
 				/// </summary>
-				/// <param name="unloadAllContent"></param>
-				protected override void UnloadGraphicsContent( bool unloadAllContent )
+				protected override void UnloadContent()
 				{
-
-						// Content is released only when all content is being unloaded.
-						if ( unloadAllContent == true )
-						{
-								content.Unload();
-						}
+						content.Unload();
 				}
 
 
