@@ -64,6 +64,8 @@ namespace SampleGame
 
 			SoundItem item = new SoundItem();
 			item.m_id = id;
+			item.m_type = type;
+			item.m_dataFormatType = format;
 			item.m_fileName = name;
 
 			item.m_loopCount = loopCount;
@@ -123,14 +125,14 @@ namespace SampleGame
 
 			SoundItem item = this[id];
 
-			if ( item != null )
+			if ( item != null && item.m_cue != null )
 			{
 
-				// 9999 puts m_playCount above any finite loop count, so Execute does not restart
-				// the sound.
+				// 9999 puts m_playCount above any finite loop count, and the playing cue is
+				// let go once stopped, so Execute does not restart the sound.
 				item.m_playCount = 9999;
-				item.m_cue = m_soundBank.GetCue( item.m_fileName );
 				item.m_cue.Stop( AudioStopOptions.AsAuthored );
+				item.m_cue = null;
 			}
 		
 		}
