@@ -43,9 +43,7 @@ namespace SampleGame
 
 				private static void DrawModel()
 				{
-						// Count comes from the task list but indexes m_drawManager, so this loop
-						// depends on both lists having the same length.
-						int count = Global.m_taskManager.Count;
+						int count = Global.m_taskManager.m_drawManager.Count;
 						for ( int i = 0; i < count; i++ )
 						{
 								CharacterTask task = Global.m_taskManager.m_drawManager[i];
@@ -118,7 +116,7 @@ namespace SampleGame
 				{
 						//スプライト処理の開始
 						SpriteTool.m_sprite.Begin();
-						int count = Global.m_taskManager.Count;
+						int count = Global.m_taskManager.m_drawManager.Count;
 						for ( int i = 0; i < count; i++ )
 						{
 								CharacterTask task = Global.m_taskManager.m_drawManager[i];
