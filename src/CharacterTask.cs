@@ -21,11 +21,7 @@ namespace SampleGame
 				{
 						
 				}
-				/// <summary>
-				/// This overload sets no character flag, so TaskManager will not remove the task
-				/// from the draw list when it ends.
-				/// </summary>
-				public CharacterTask( ID taskID, int taskNo ) : base( taskID, taskNo )
+				public CharacterTask( ID taskID, int taskNo ) : base( taskID, ATTRIBUTE_CHARACTER, taskNo )
 				{
 						
 				}

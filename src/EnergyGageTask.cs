@@ -15,7 +15,6 @@ namespace SampleGame
 				{
 						m_imageEnergy = SpriteTool.LoadSprite( "Sprite/EnergyGageEnergy" );
 						m_imageEnergyGage = SpriteTool.LoadSprite( "Sprite/EnergyGage" );
-						// This flag is set here, but TaskManager.Execute does not read it.
 						m_execute = false;
 				}
 

@@ -36,10 +36,7 @@ namespace SampleGame
 				{
 						
 				}
-				/// <summary>
-				/// This overload adds no model flag, so DrawManager's model pass skips the task.
-				/// </summary>
-				public ModelCharacterTask( ID taskID, int taskNo ) : base( taskID, taskNo )
+				public ModelCharacterTask( ID taskID, int taskNo ) : base( taskID, ATTRIBUTE_CHARACTER_MODEL, taskNo )
 				{
 						
 				}

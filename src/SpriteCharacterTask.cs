@@ -26,11 +26,7 @@ namespace SampleGame
 				{
 						
 				}
-				/// <summary>
-				/// This overload adds no sprite or character flag, so DrawManager's sprite pass
-				/// skips the task unless a flag is set later.
-				/// </summary>
-				public SpriteCharacterTask( ID taskID, int taskNo ) : base( taskID, taskNo )
+				public SpriteCharacterTask( ID taskID, int taskNo ) : base( taskID, ATTRIBUTE_CHARACTER_SPRITE, taskNo )
 				{
 						
 				}

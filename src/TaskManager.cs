@@ -64,7 +64,7 @@ namespace SampleGame
 										Remove( task );
 										task = null;
 								}
-								else
+								else if ( task.m_execute == true )
 								{
 										//タスクの実行
 										task.Execute();
