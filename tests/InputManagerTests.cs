@@ -1,21 +1,9 @@
-using System.Collections.Generic;
-using System.Reflection;
 using Microsoft.Xna.Framework.Input;
 using SampleGame;
 using Xunit;
 
-// Global holds one controller, task list and sound manager, so tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class InputManagerTests
 {
-	// Sets the keys held as SDL's key events would (shared/PLATFORM.md).
-	internal static void Hold(params Keys[] keys)
-	{
-		typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static)
-			.Invoke(null, new object[] { new List<Keys>(keys) });
-	}
-
 	[Theory]
 	// Arrows: left stick; Up wins over Down, Right over Left.
 	[InlineData(new[] { Keys.Up, Keys.Down, Keys.Left }, 0x01u | 0x04u, -1f, 1f, 0f, 0f)]
@@ -30,9 +18,9 @@ public class InputManagerTests
 	[InlineData(new Keys[0], 0u, 0f, 0f, 0f, 0f)]
 	public void ExecuteTurnsHeldKeysIntoController( Keys[] keys, uint status, float leftX, float leftY, float rightX, float rightY )
 	{
-		Hold(keys);
+		GameFixture.Hold(keys);
 		Global.m_inputManager.Execute();
-		Hold();
+		GameFixture.Hold();
 
 		Assert.Equal(status, Global.m_controller.m_keyStatus);
 		Assert.Equal(new Microsoft.Xna.Framework.Vector2(leftX, leftY), Global.m_controller.m_padLeftStatus);

@@ -4,7 +4,9 @@ using Microsoft.Xna.Framework.Audio;
 using SampleGame;
 using Xunit;
 
-// Through the committed XACT files, with OpenAL on the stand-in sound card (stubs/alsoft.conf).
+// Through the committed XACT files, with OpenAL on the stand-in sound card (stubs/alsoft.conf),
+// in the game's collection, as disposing the game shuts OpenAL down.
+[Collection( "game" )]
 public class SoundManagerTests
 {
 	static SoundManager Initialized()
