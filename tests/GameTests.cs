@@ -128,8 +128,9 @@ public class GameTests
 		m_fixture.Frame();
 		Assert.Equal( 0, task.m_executed );
 		Assert.Contains( task, Global.m_taskManager );
-		Assert.Equal( Color.Red, At( m_fixture.BackBuffer(), 319, 175 ) );
-		Assert.Equal( Color.Black, At( m_fixture.BackBuffer(), 321, 175 ) );
+		Color[] pixels = m_fixture.BackBuffer();
+		Assert.Equal( Color.Red, At( pixels, 319, 175 ) );
+		Assert.Equal( Color.Black, At( pixels, 321, 175 ) );
 
 		task.m_exist = false;
 		m_fixture.Frame();
