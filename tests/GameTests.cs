@@ -110,16 +110,10 @@ public class GameTests
 		Assert.Empty( Global.m_taskManager.OfType<PlayerShotTask>() );
 	}
 
-	class CountTask : SpriteCharacterTask
-	{
-		public int m_executed;
-		public override void Execute() { m_executed++; }
-	}
-
 	[Fact]
 	public void ATaskThatMustNotExecuteStaysRegisteredAndDrawn()
 	{
-		CountTask task = new CountTask();
+		TaskManagerTests.CountTask task = new TaskManagerTests.CountTask();
 		task.m_execute = false;
 		task.SetTexture( "Sprite/Logo" );
 		task.SetCoordinate( new Rectangle( 300, 200, 20, 20 ) );

@@ -3,7 +3,8 @@ using Xunit;
 
 public class TaskManagerTests
 {
-	class CountTask : CharacterTask
+	// A character task that counts its calls; a sprite, so the game tests can draw it too.
+	internal class CountTask : SpriteCharacterTask
 	{
 		public int m_initialized;
 		public int m_executed;
