@@ -43,10 +43,10 @@ namespace SampleGame
 
 				private static void DrawModel()
 				{
-						int count = Global.m_taskManager.m_drawManager.Count;
+						int count = Global.m_taskManager.m_drawList.Count;
 						for ( int i = 0; i < count; i++ )
 						{
-								CharacterTask task = Global.m_taskManager.m_drawManager[i];
+								CharacterTask task = Global.m_taskManager.m_drawList[i];
 								if ( task.m_show == true )
 								{
 										if( ( task.m_taskAttribute & Task.ATTRIBUTE_CHARACTER_MODEL ) != 0 )
@@ -116,10 +116,10 @@ namespace SampleGame
 				{
 						//スプライト処理の開始
 						SpriteTool.m_sprite.Begin();
-						int count = Global.m_taskManager.m_drawManager.Count;
+						int count = Global.m_taskManager.m_drawList.Count;
 						for ( int i = 0; i < count; i++ )
 						{
-								CharacterTask task = Global.m_taskManager.m_drawManager[i];
+								CharacterTask task = Global.m_taskManager.m_drawList[i];
 								if ( task.m_show == true )
 								{
 										//アトリビュートChackで２D画像用のフラグching

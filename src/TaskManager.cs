@@ -8,7 +8,7 @@ namespace SampleGame
 		/// </summary>
 		public class TaskManager : List<Task>
 		{
-				public List<CharacterTask> m_drawManager = new List<CharacterTask>();
+				public List<CharacterTask> m_drawList = new List<CharacterTask>();
 
 				/// <summary>
 				/// 初期化
@@ -36,7 +36,7 @@ namespace SampleGame
 				{
 						task.Initialize();
 						//drawListの登録
-						m_drawManager.Add( task );
+						m_drawList.Add( task );
 						//タスクの登録
 						base.Add( task );
 				}
@@ -57,7 +57,7 @@ namespace SampleGame
 										// list, so only they are removed from it.
 										if ( ( task.m_taskAttribute & Task.ATTRIBUTE_CHARACTER ) != 0 )
 										{
-												m_drawManager.Remove( ( CharacterTask )task );
+												m_drawList.Remove( ( CharacterTask )task );
 										}
 
 										//タスクの消去

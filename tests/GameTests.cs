@@ -88,7 +88,7 @@ public class GameTests
 		m_fixture.Frame( Keys.Z );
 		PlayerShotTask shot = Global.m_taskManager.OfType<PlayerShotTask>().Single();
 		Assert.Equal( player + new Vector3( 0, -50, 100 ), shot.m_centerPosition );
-		Assert.Contains( shot, Global.m_taskManager.m_drawManager );
+		Assert.Contains( shot, Global.m_taskManager.m_drawList );
 		Assert.True( Global.m_soundManager[SoundID.ShipMissile].m_cue.IsPlaying );
 
 		for ( int i = 0; i < 9; i++ )
@@ -106,7 +106,7 @@ public class GameTests
 			m_fixture.Frame();
 		}
 		Assert.DoesNotContain( shot, Global.m_taskManager );
-		Assert.DoesNotContain( shot, Global.m_taskManager.m_drawManager );
+		Assert.DoesNotContain( shot, Global.m_taskManager.m_drawList );
 		Assert.Empty( Global.m_taskManager.OfType<PlayerShotTask>() );
 	}
 
@@ -160,7 +160,7 @@ public class GameTests
 		pixels = m_fixture.BackBuffer();
 		Assert.Equal( Color.Black, At( pixels, 459, 271 ) );
 		Assert.Equal( Color.Black, At( pixels, modelOnScreen.X, modelOnScreen.Y ) );
-		Assert.DoesNotContain( character, Global.m_taskManager.m_drawManager );
+		Assert.DoesNotContain( character, Global.m_taskManager.m_drawList );
 		Assert.DoesNotContain( plain, Global.m_taskManager );
 	}
 

@@ -23,7 +23,7 @@ public class TaskManagerTests
 
 		Assert.Equal( 1, character.m_initialized );
 		Assert.Equal( new Task[] { character, plain }, manager );
-		Assert.Equal( new CharacterTask[] { character }, manager.m_drawManager );
+		Assert.Equal( new CharacterTask[] { character }, manager.m_drawList );
 
 		manager.Execute();
 		Assert.Equal( 1, character.m_executed );
@@ -32,6 +32,6 @@ public class TaskManagerTests
 		manager.Execute();
 		Assert.Equal( 1, character.m_executed );
 		Assert.Equal( new Task[] { plain }, manager );
-		Assert.Empty( manager.m_drawManager );
+		Assert.Empty( manager.m_drawList );
 	}
 }
