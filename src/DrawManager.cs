@@ -15,7 +15,7 @@ namespace SampleGame
 				{
 
 				}
-				public static void SetCoodinate( Rectangle clientBounds )
+				public static void SetCoordinate( Rectangle clientBounds )
 				{
 						//モデルの描画位置（座標）
 						//ゲーム内モデルの表示座標基準

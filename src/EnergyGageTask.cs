@@ -24,7 +24,7 @@ namespace SampleGame
 						int pos_x = 16;
 						int pos_y = 8;
 						//ゲージ桁数
-						int degit = m_gageMax / 100;
+						int digit = m_gageMax / 100;
 						//ゲージの現在の値から変換した画像の大きさ
 						int transWidth;
 						//変換用矩形情報
@@ -34,7 +34,7 @@ namespace SampleGame
 						if ( m_energy > 0)
 						{
 								//ゲージの値を総桁数分の画像の幅に変換する
-								transWidth = (int)MathTool.TranslatePoint( 0, m_imageEnergyGage.Width * degit, 0, m_gageMax, m_energy );
+								transWidth = (int)MathTool.TranslatePoint( 0, m_imageEnergyGage.Width * digit, 0, m_gageMax, m_energy );
 
 								//もしもゲージが０になったら１にする
 								if( transWidth == 0 )

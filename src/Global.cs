@@ -45,7 +45,7 @@ namespace SampleGame
 
 						// The projection's aspect ratio is fixed from the client bounds at this
 						// point.
-						DrawManager.SetCoodinate( game.Window.ClientBounds );
+						DrawManager.SetCoordinate( game.Window.ClientBounds );
 
 						//サウンドの初期化
 						//サウンドを使用しないならばここは呼ばなくても良い。
