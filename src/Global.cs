@@ -61,8 +61,6 @@ namespace SampleGame
 				/// <returns></returns>
 				public static int Execute()
 				{
-						int ret = 1;
-
 						//入力情報の取得
 						m_inputManager.Execute();
 
@@ -72,7 +70,7 @@ namespace SampleGame
 						//サウンド・音楽などの処理
 						m_soundManager.Execute();
 
-						return ret;
+						return 1;
 				}
 		}
 }

@@ -18,7 +18,7 @@ namespace SampleGame
 						}
 						// Linear map. With src 100..200 and dest 0..1600, srcX 150 gives
 						// (1600/100)*(150-100)+0 = 800.
-						return ( (float)(dest2-dest1) / (src2-src1) ) * (srcX-src1) + dest1;
+						return ( (dest2-dest1) / (src2-src1) ) * (srcX-src1) + dest1;
 				}
 		}
 }

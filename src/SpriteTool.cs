@@ -15,7 +15,7 @@ namespace SampleGame
 				public static bool Initialize( ContentManager content , GraphicsDevice graphics)
 				{
 						m_content = content;
-						m_sprite = new SpriteBatch( graphics );;
+						m_sprite = new SpriteBatch( graphics );
 						return true;
 				}
 
@@ -28,8 +28,7 @@ namespace SampleGame
 				public static Texture2D LoadSprite( string assetName )
 				{
 						// Asset names are relative to the content manager's root.
-						Texture2D tex = m_content.Load<Texture2D>(assetName );
-						return  tex;
+						return m_content.Load<Texture2D>(assetName );
 				}
 		}
 }
